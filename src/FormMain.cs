@@ -800,6 +800,10 @@ namespace CPS_NoneDisplay
                 formRadioInformation.cbB_JmpFreq.Enabled = true;
                 formRadioInformation.cbB_FrequencyBand.Enabled = true;
                 formRadioInformation.tB_Embeddedinformation.Enabled = true;
+                if (formRadioInformation.ShowDialog() == DialogResult.OK)
+                {
+                    FormMain_Load(this, null);
+                }
             }
 
         }

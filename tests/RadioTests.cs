@@ -1,0 +1,96 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using CPS_NoneDisplay.Data;
+using Xunit;
+
+namespace CPS_NoneDisplay.Tests
+{
+    //通过 WriFreq1 和 MySerialPort 读写伪终端上的替身电台（stubs/radio.py）
+    public class RadioTests : IDisposable
+    {
+        private readonly string link = Path.Combine(Path.GetTempPath(), "ttyUSB_" + Guid.NewGuid().ToString("N"));
+        private Process radio;
+
+        private void StartRadio(string args)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("python3", "radio.py --link " + link + " " + args);
+            info.UseShellExecute = false;
+            info.RedirectStandardOutput = true;
+            info.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            radio = Process.Start(info);
+            radio.StandardOutput.ReadLine();    //链接就绪
+        }
+
+        public void Dispose()
+        {
+            radio.Kill();
+            File.Delete(link);
+        }
+
+        //像 FormProgressBar 一样打开串口，读频或写频一次
+        private DataRadioInfo Transfer(DataRadioInfo data, WRIFREQ_DIR dir, RESULT_STATE expected)
+        {
+            MySerialPort sP = new MySerialPort();
+            sP.PortName = link;
+            sP.BaudRate = 9600;
+            sP.DtrEnable = true;
+            sP.RtsEnable = true;
+            sP.Open();
+            try
+            {
+                WriFreq1 wriFreq = new WriFreq1(sP, data, dir);
+                Assert.Equal(expected, wriFreq.DoIt1());
+                return wriFreq.bufForData;
+            }
+            finally
+            {
+                sP.Close();
+            }
+        }
+
+        [Fact]
+        public void ReadGivesTheRadiosValues()
+        {
+            StartRadio("--serial AB12345678XY --band 1 --version V1.00 --emb \"HELLO RADIO\" --model MYT-369");
+            DataRadioInfo info = Transfer(new DataRadioInfo(), WRIFREQ_DIR.DIR_READ, RESULT_STATE.SUCCESS);
+            Assert.Equal("AB12345678XY", info.SerialNumber);
+            Assert.Equal("V1.00", info.SoftwareVersion);
+            Assert.Equal(1, info.FrequencyBand);
+            Assert.Equal(1, info.Model);
+            Assert.Equal("HELLO RADIO", info.Embeddedinformation);
+        }
+
+        [Fact]
+        public void WriteThenReadGivesTheWrittenValuesBack()
+        {
+            StartRadio("--serial AB12345678XY --band 1 --emb \"HELLO RADIO\"");
+            DataRadioInfo info = Transfer(new DataRadioInfo(), WRIFREQ_DIR.DIR_READ, RESULT_STATE.SUCCESS);
+            info.SerialNumber = "ZZ98765432AA";
+            info.JmpFreq = 2;
+            info.Embeddedinformation = "NEW WORDS";
+            Transfer(info, WRIFREQ_DIR.DIR_WRITE, RESULT_STATE.SUCCESS);
+
+            DataRadioInfo back = Transfer(new DataRadioInfo(), WRIFREQ_DIR.DIR_READ, RESULT_STATE.SUCCESS);
+            Assert.Equal("ZZ98765432AA", back.SerialNumber);
+            Assert.Equal(2, back.JmpFreq);
+            Assert.Equal("NEW WORDS", back.Embeddedinformation);
+        }
+
+        //频段或机型与电台不符时拒绝写频，电台里的数据不变
+        [Theory]
+        [InlineData("--band 2", RESULT_STATE.ILLEAGE_FREDBAND)]
+        [InlineData("--band 1 --model MYT-369", RESULT_STATE.ILLEAGE_MODEL)]
+        public void WriteToAnotherRadioIsRefused(string radioArgs, RESULT_STATE expected)
+        {
+            StartRadio("--serial AB12345678XY " + radioArgs);
+            DataRadioInfo info = new DataRadioInfo();
+            info.FrequencyBand = 1;
+            info.SerialNumber = "ZZ98765432AA";
+            Transfer(info, WRIFREQ_DIR.DIR_WRITE, expected);
+
+            DataRadioInfo back = Transfer(new DataRadioInfo(), WRIFREQ_DIR.DIR_READ, RESULT_STATE.SUCCESS);
+            Assert.Equal("AB12345678XY", back.SerialNumber);
+        }
+    }
+}
