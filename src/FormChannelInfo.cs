@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using CPS_NoneDisplay.Data;
 
@@ -15,10 +16,10 @@ namespace CPS_NoneDisplay
             LoadData(data.dataChannelInfor);
         }
 
-        //显示给定的信道数据
+        //显示给定的信道数据（直接绑定数组时 Mono 的表格只读，故经 BindingList 绑定）
         public void LoadData(DataChannelInfo[] data)
         {
-            dGV_Channel.DataSource = data;
+            dGV_Channel.DataSource = new BindingList<DataChannelInfo>(data);
         }
 
         #region 窗体设计器生成的代码

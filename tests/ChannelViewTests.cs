@@ -16,7 +16,10 @@ namespace CPS_NoneDisplay.Tests
                 view.Show();
                 DataGridView grid = view.Controls.OfType<DataGridView>().Single();
                 Assert.Equal(16, grid.Rows.Count);
-                grid.Rows[1].Cells["RxFreq"].Value = "438.500";
+                grid.CurrentCell = grid.Rows[1].Cells["RxFreq"];
+                Assert.True(grid.BeginEdit(true));
+                grid.EditingControl.Text = "438.500";
+                grid.EndEdit();
                 Assert.Equal("438.500", data.dataChannelInfor[1].RxFreq);
             }
         }
