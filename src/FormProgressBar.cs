@@ -1,5 +1,4 @@
 using System;
-using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 using CPS_NoneDisplay.Data;
@@ -11,6 +10,11 @@ namespace CPS_NoneDisplay
     {
         public string portName = null;
         public DataApplication appData = null;
+
+        //按 RESULT_STATE 的顺序：SUCCESS（写频）、FAIL、ILLEAGE_MODEL、ILLEGAL_DATA、ILLEAGE_HANDSHAKE、ILLEAGE_PWD、ILLEAGE_FREDBAND
+        private static readonly string[] messagesCh = { "写频成功!", "通讯失败!", "机型不匹配!", "数据非法!", "握手失败，电台无应答!", "密码错误!", "频段不匹配!" };
+        private static readonly string[] messagesEn = { "Write succeeded!", "Communication failed!", "The radio's model does not match!",
+            "Illegal data!", "Handshake failed: the radio does not answer!", "Wrong password!", "The radio's frequency band does not match!" };
 
         private System.Windows.Forms.ProgressBar progressBar1;
 
@@ -28,16 +32,12 @@ namespace CPS_NoneDisplay
             thread.Start();
         }
 
-        //打开串口（9600 8N1，同 WriFreq1.ConfigComPort），读写电台，关闭串口
+        //打开串口（SerialPort 缺省即 9600 8N1，同 WriFreq1.ConfigComPort），读写电台，关闭串口
         private void DoIt(WRIFREQ_DIR dir)
         {
             RESULT_STATE result = RESULT_STATE.FAIL;
             MySerialPort sP = new MySerialPort();
             sP.PortName = portName;
-            sP.BaudRate = 9600;
-            sP.DataBits = 8;
-            sP.Parity = Parity.None;
-            sP.StopBits = StopBits.One;
             sP.DtrEnable = true;
             sP.RtsEnable = true;
             WriFreq1 wriFreq = new WriFreq1(sP, appData.dataRadioInfo, dir);
@@ -65,33 +65,14 @@ namespace CPS_NoneDisplay
                 DialogResult = DialogResult.OK;
                 return;
             }
-            bool english = FormMain.GetLang() == "English";
-            string msg;
-            switch (result)
+            if (FormMain.GetLang() == "English")
             {
-                case RESULT_STATE.SUCCESS:
-                    msg = english ? "Write succeeded!" : "写频成功!";
-                    break;
-                case RESULT_STATE.ILLEAGE_MODEL:
-                    msg = english ? "The radio's model does not match!" : "机型不匹配!";
-                    break;
-                case RESULT_STATE.ILLEGAL_DATA:
-                    msg = english ? "Illegal data!" : "数据非法!";
-                    break;
-                case RESULT_STATE.ILLEAGE_HANDSHAKE:
-                    msg = english ? "Handshake failed: the radio does not answer!" : "握手失败，电台无应答!";
-                    break;
-                case RESULT_STATE.ILLEAGE_PWD:
-                    msg = english ? "Wrong password!" : "密码错误!";
-                    break;
-                case RESULT_STATE.ILLEAGE_FREDBAND:
-                    msg = english ? "The radio's frequency band does not match!" : "频段不匹配!";
-                    break;
-                default:
-                    msg = english ? "Communication failed!" : "通讯失败!";
-                    break;
+                MessageBox.Show(messagesEn[(int)result], "Tips");
             }
-            MessageBox.Show(msg, english ? "Tips" : "提示");
+            else
+            {
+                MessageBox.Show(messagesCh[(int)result], "提示");
+            }
             DialogResult = DialogResult.Cancel;
         }
 

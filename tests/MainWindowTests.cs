@@ -91,6 +91,23 @@ namespace CPS_NoneDisplay.Tests
         }
 
         [Fact]
+        public void TheChosenPortGoesToTheStatusBarAndSettingIni()
+        {
+            form.FormMain_Load(form, null);
+            string chosen = null;
+            WhenShown<FormCom>(f =>
+            {
+                ComboBox ports = f.Controls.OfType<ComboBox>().Single();
+                ports.SelectedIndex = ports.Items.Count - 1;
+                chosen = ports.Text;
+                f.AcceptButton.PerformClick();
+            });
+            Menu(3, 0).PerformClick();
+            Assert.Equal(chosen, form.Controls.OfType<Panel>().Single().Controls["label_Port"].Text);
+            Assert.Contains("com=" + chosen, File.ReadAllLines(settingFile));
+        }
+
+        [Fact]
         public void StartsInEnglishWhenSettingIniSaysSo()
         {
             File.WriteAllText(settingFile, "[Config]\nlang=English\ncom=COM1\n");

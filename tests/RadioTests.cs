@@ -33,7 +33,6 @@ namespace CPS_NoneDisplay.Tests
         {
             MySerialPort sP = new MySerialPort();
             sP.PortName = link;
-            sP.BaudRate = 9600;
             sP.DtrEnable = true;
             sP.RtsEnable = true;
             sP.Open();
