@@ -60,6 +60,16 @@ namespace CPS_NoneDisplay.Tests
             Assert.Equal("HELLO RADIO", info.Embeddedinformation);
         }
 
+        //序列号、插入信息短于 8 个字符时，读到的值止于其末尾
+        [Fact]
+        public void ReadOfShortValuesStopsAtTheirEnd()
+        {
+            StartRadio("--serial AB12 --emb HI");
+            DataRadioInfo info = Transfer(new DataRadioInfo(), WRIFREQ_DIR.DIR_READ, RESULT_STATE.SUCCESS);
+            Assert.Equal("AB12", info.SerialNumber);
+            Assert.Equal("HI", info.Embeddedinformation);
+        }
+
         [Fact]
         public void WriteThenReadGivesTheWrittenValuesBack()
         {

@@ -756,7 +756,7 @@ namespace CPS_NoneDisplay.Data
             }
             if (i > 0)
             {
-                str = encoder.GetString(tmp, 0, i);
+                str = encoder.GetString(tmp, 0, i).TrimEnd((char)0);   //i 是第二段的结束处，第一段较短时中间补的 0 要去掉
 
             }
             bufForData.Embeddedinformation = str;
@@ -829,7 +829,7 @@ namespace CPS_NoneDisplay.Data
             }
             if (i > 0)
             {
-                str = encoder.GetString(tmp, 0, i);
+                str = encoder.GetString(tmp, 0, i).TrimEnd((char)0);   //同上
 
             }
             bufForData.SerialNumber = str;
