@@ -48,26 +48,19 @@ namespace CPS_NoneDisplay.Tests
             }
         }
 
-        [Fact]
-        public void ReadGivesTheRadiosValues()
+        //第二组：序列号、插入信息短于 8 个字符时，读到的值止于其末尾
+        [Theory]
+        [InlineData("--serial AB12345678XY --band 1 --emb \"HELLO RADIO\" --model MYT-369", "AB12345678XY", "HELLO RADIO", 1, 1)]
+        [InlineData("--serial AB12 --band 3 --emb HI", "AB12", "HI", 3, 0)]
+        public void ReadGivesTheRadiosValues(string radioArgs, string serial, string emb, int band, int model)
         {
-            StartRadio("--serial AB12345678XY --band 1 --version V1.00 --emb \"HELLO RADIO\" --model MYT-369");
+            StartRadio(radioArgs + " --version V1.00");
             DataRadioInfo info = Transfer(new DataRadioInfo(), WRIFREQ_DIR.DIR_READ, RESULT_STATE.SUCCESS);
-            Assert.Equal("AB12345678XY", info.SerialNumber);
+            Assert.Equal(serial, info.SerialNumber);
             Assert.Equal("V1.00", info.SoftwareVersion);
-            Assert.Equal(1, info.FrequencyBand);
-            Assert.Equal(1, info.Model);
-            Assert.Equal("HELLO RADIO", info.Embeddedinformation);
-        }
-
-        //序列号、插入信息短于 8 个字符时，读到的值止于其末尾
-        [Fact]
-        public void ReadOfShortValuesStopsAtTheirEnd()
-        {
-            StartRadio("--serial AB12 --emb HI");
-            DataRadioInfo info = Transfer(new DataRadioInfo(), WRIFREQ_DIR.DIR_READ, RESULT_STATE.SUCCESS);
-            Assert.Equal("AB12", info.SerialNumber);
-            Assert.Equal("HI", info.Embeddedinformation);
+            Assert.Equal(band, info.FrequencyBand);
+            Assert.Equal(model, info.Model);
+            Assert.Equal(emb, info.Embeddedinformation);
         }
 
         [Fact]
