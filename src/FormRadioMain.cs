@@ -7,12 +7,9 @@ namespace CPS_NoneDisplay
     //电台主界面，FormMain_Load 建立它但不显示
     public class FormRadioMain : Form
     {
-        private DataRadioInfo dataRadioInfo;
-
         public FormRadioMain(DataRadioInfo data)
         {
             InitializeComponent();
-            dataRadioInfo = data;
         }
 
         #region 窗体设计器生成的代码
