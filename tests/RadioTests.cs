@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using CPS_NoneDisplay.Data;
 using Xunit;
 
@@ -77,6 +79,39 @@ namespace CPS_NoneDisplay.Tests
             Assert.Equal("ZZ98765432AA", back.SerialNumber);
             Assert.Equal(2, back.JmpFreq);
             Assert.Equal("NEW WORDS", back.Embeddedinformation);
+        }
+
+        //像 FormMain 的 程序 > 写频、读频 一样通过 FormProgressBar：写频以提示框结束，读频把读到的值交回
+        [Fact]
+        public void ProgressBarWritesThenReadsBackThroughTheMenusSetUp()
+        {
+            StartRadio("--serial AB12345678XY --band 1");
+            DataApplication data = new DataApplication();
+            data.dataRadioInfo.FrequencyBand = 1;
+            data.dataRadioInfo.SerialNumber = "ZZ98765432AA";
+            //关掉本测试里出现的提示框（Windows Forms 自己的窗口）
+            EventHandler closeTips = (s, e) => Application.OpenForms.OfType<Form>()
+                .Where(f => f.Modal && f.GetType().Assembly == typeof(Form).Assembly).ToList().ForEach(f => f.Close());
+            Application.Idle += closeTips;
+            try
+            {
+                FormProgressBar write = new FormProgressBar(data);
+                write.Text = "写频";
+                write.portName = link;
+                write.ShowDialog();
+
+                data = new DataApplication();
+                FormProgressBar read = new FormProgressBar(data);
+                read.Text = "Read";
+                read.portName = link;
+                Assert.Equal(DialogResult.OK, read.ShowDialog());
+            }
+            finally
+            {
+                Application.Idle -= closeTips;
+            }
+            Assert.Equal("ZZ98765432AA", data.dataRadioInfo.SerialNumber);
+            Assert.Equal(1, data.dataRadioInfo.FrequencyBand);
         }
 
         //频段或机型与电台不符时拒绝写频，电台里的数据不变
