@@ -297,10 +297,9 @@ namespace CPS_NoneDisplay
         {
             mS_File.Enabled = false; //防止重复按
 
-            dataApplication = new DataApplication(); //初始化一个全新对象
-
             if (tabControl1.Visible==false)     //先判断主界面是否显示，若未显示则显示
             {                                   //显示后直接刷新数据无须版本等信息
+                dataApplication = new DataApplication(); //初始化一个全新对象
                 instanceFormChInfo.LoadData(this.dataApplication.dataChannelInfor);
                 getSettingFile();
                 filePath = null;
@@ -315,6 +314,7 @@ namespace CPS_NoneDisplay
 
             if (result == DialogResult.Yes)
             {
+                dataApplication = new DataApplication(); //确认清空后才换成全新对象
                 instanceFormChInfo.LoadData(this.dataApplication.dataChannelInfor);
                 FormMain_Load(this, null);
                 getSettingFile();

@@ -37,13 +37,13 @@ namespace CPS_NoneDisplay.Tests
             return (ToolStripMenuItem)((ToolStripMenuItem)form.MainMenuStrip.Items[menu]).DropDownItems[item];
         }
 
-        //模态窗口出现后对它操作
-        private static void WhenShown<T>(Action<T> act) where T : Form
+        //模态窗口出现后对它操作；提示框是 Windows Forms 自己的窗口
+        private static void WhenShown<T>(Action<T> act, bool messageBox = false) where T : Form
         {
             EventHandler idle = null;
             idle = (s, e) =>
             {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal);
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Modal && messageBox == (f.GetType().Assembly == typeof(Form).Assembly));
                 if (dialog != null)
                 {
                     Application.Idle -= idle;
@@ -132,6 +132,34 @@ namespace CPS_NoneDisplay.Tests
             form.FormMain_KeyDown(form, new KeyEventArgs(Keys.Control | Keys.E));
             FormRadioInformation view = (FormRadioInformation)Tabs.TabPages[2].Controls[0];
             Assert.Equal(expected, view.tB_SerialNumber.Text);
+        }
+
+        //文件 > 新建：回答“是”清空对讲机信息，回答“否”保留（界面和数据都保留）
+        [Theory]
+        [InlineData(DialogResult.Yes, "")]
+        [InlineData(DialogResult.No, "AB12345678XY")]
+        public void NewClearsTheDataOnlyWhenConfirmed(DialogResult answer, string expected)
+        {
+            form.Show();
+            WhenShown<FormRadioInformation>(f =>
+            {
+                f.tB_SerialNumber.Text = "AB12345678XY";
+                f.btn_OK.PerformClick();
+            });
+            form.FormMain_KeyDown(form, new KeyEventArgs(Keys.Control | Keys.E));
+            WhenShown<Form>(f => f.DialogResult = answer, true);
+            Menu(0, 0).PerformClick();
+            FormRadioInformation view = (FormRadioInformation)Tabs.TabPages[2].Controls[0];
+            Assert.Equal(expected, view.tB_SerialNumber.Text);
+            //编辑 > 对讲机信息显示的是数据本身
+            string edited = null;
+            WhenShown<FormRadioInformation>(f =>
+            {
+                edited = f.tB_SerialNumber.Text;
+                f.Close();
+            });
+            Menu(1, 3).PerformClick();
+            Assert.Equal(expected, edited);
         }
     }
 }
