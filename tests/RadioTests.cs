@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CPS_NoneDisplay.Data;
 using Xunit;
@@ -63,6 +64,25 @@ namespace CPS_NoneDisplay.Tests
             Assert.Equal(band, info.FrequencyBand);
             Assert.Equal(model, info.Model);
             Assert.Equal(emb, info.Embeddedinformation);
+        }
+
+        //电台不应答：换遍 GetPortNames 列出的端口（其中一个已不存在、打不开）后以握手失败结束，不卡住
+        [Fact]
+        public async Task ASilentRadioEndsInAFailedHandshake()
+        {
+            StartRadio("--off");
+            string missing = "/dev/ttyUSB_" + Guid.NewGuid().ToString("N");
+            Process.Start("ln", "-s /nonexistent " + missing).WaitForExit();
+            try
+            {
+                Task read = Task.Run(() => Transfer(new DataRadioInfo(), WRIFREQ_DIR.DIR_READ, RESULT_STATE.ILLEAGE_HANDSHAKE));
+                Assert.Same(read, await Task.WhenAny(read, Task.Delay(TimeSpan.FromSeconds(120))));   //握手结束，没有卡住
+                await read;
+            }
+            finally
+            {
+                File.Delete(missing);
+            }
         }
 
         [Fact]

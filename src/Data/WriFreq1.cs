@@ -39,6 +39,7 @@ namespace CPS_NoneDisplay.Data
             timer.Enabled = true;
         }
         private System.Timers.Timer timer;
+        private object syncObj = new object();//主循环与定时器线程互斥：定时器改状态、换串口时主循环不读写串口
         public WriFreq1(MySerialPort sP, DataRadioInfo data, WRIFREQ_DIR dir)
         {
             this.sp = sP;
@@ -188,6 +189,7 @@ namespace CPS_NoneDisplay.Data
             pIdx = 0;
 
             while (flagTransmitting)
+            lock (syncObj)
             {
                 if (flagRetry == false)
                 {
@@ -380,9 +382,9 @@ namespace CPS_NoneDisplay.Data
 
                             byte[] buffer = new byte[6];
                             bool notOk = false;
-                            for (int i = (handshake_cmd_len + 3); i < (9); i++)
+                            for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 9); i++)
                             {
-                                buffer[i - (3)] = bufForReceiveData[i + 8];
+                                buffer[i - (handshake_cmd_len + 3)] = bufForReceiveData[i + 8];
                             }
                             explainRadioVersion(buffer);
 
@@ -499,6 +501,7 @@ namespace CPS_NoneDisplay.Data
             byte[] buf13 = new byte[8];
             byte[] buf14 = new byte[8];
             while (flagTransmitting)
+            lock (syncObj)
             {
                 if (flagRetry == false)
                 {
@@ -535,7 +538,7 @@ namespace CPS_NoneDisplay.Data
                                             buf12[i - read_cmd_total_len] = bufForReceiveData[i + 7];
                                         }
                                         explainRadioInfo(buf11, buf12);
-                                        bufForData.JmpFreq = bufForReceiveData[(7 + 5)];
+                                        bufForData.JmpFreq = bufForReceiveData[(read_cmd_total_len + 7 + 5)];
                                     }
                                     if (eepAddr1 == 0x03F0)
                                     {
@@ -607,6 +610,7 @@ namespace CPS_NoneDisplay.Data
         bool writeInfo1()
         {
             while (flagTransmitting)
+            lock (syncObj)
             {
                 if (flagRetry == false)
                 {
@@ -788,9 +792,9 @@ namespace CPS_NoneDisplay.Data
 
         private void explainFreqBand(byte[] data)
         {
-            if ((data[(7 + 3)] >= 0) && (data[(7 + 3)] < 4))
+            if ((data[(handshake_cmd_len + 7 + 3)] >= 0) && (data[(handshake_cmd_len + 7 + 3)] < 4))
             {
-                bufForData.FrequencyBand = data[(7 + 3)];
+                bufForData.FrequencyBand = data[(handshake_cmd_len + 7 + 3)];
             }
         }
         private void JmpFreq(byte[] data)
@@ -1060,7 +1064,7 @@ namespace CPS_NoneDisplay.Data
 
         private void setRadioInfo2(byte[] buffer, DataRadioInfo data)
         {
-            if (buffer[(3 + 7)] != (byte)data.FrequencyBand)
+            if (buffer[(handshake_cmd_len + 3 + 7)] != (byte)data.FrequencyBand)
             {
                 FreqBand = 1;
             }       
@@ -1121,6 +1125,7 @@ namespace CPS_NoneDisplay.Data
         {
 
             String[] str = SerialPort.GetPortNames();
+            lock (syncObj)
             if (flagRetry == false)
             {
                 flagRetry = true;
@@ -1138,6 +1143,13 @@ namespace CPS_NoneDisplay.Data
                                 timesForRetry = 3;
                                 flagRetry = false;
                                 state = STATE.STATE_HANDSHAKE1;
+                            }
+                            else
+                            {
+                                //打不开（占用或不存在）的端口跳过，马上试下一个
+                                timesForRetry = 1;
+                                flagRetry = false;
+                                Timer_Elapsed(sender, e);
                             }
                         }
                         else
