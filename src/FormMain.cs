@@ -107,7 +107,7 @@ namespace CPS_NoneDisplay
             {
                 RegistryKey key = Registry.CurrentUser.OpenSubKey(@"SoftWare\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers", true);  
                 if (key == null)
-                    key = Registry.LocalMachine.CreateSubKey(@"SoftWare\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers");
+                    key = Registry.CurrentUser.CreateSubKey(@"SoftWare\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers");   //当前用户的键，不需管理员权限
                 if (key.GetValue(s) == null)
                 {
                     key.SetValue(s, "WIN2000"); //win2000兼容模式
@@ -116,6 +116,7 @@ namespace CPS_NoneDisplay
                     Application.Restart();  
                     Process.GetCurrentProcess().Kill();  
                 }
+                key.Close();
 
             }
             InitializeComponent();
