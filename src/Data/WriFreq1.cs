@@ -227,11 +227,6 @@ namespace CPS_NoneDisplay.Data
                                     single_comport = true;
                                     state = STATE.STATE_HANDSHAKE3;
                                 }
-                                else
-                                {
-
-                                    string test = ToHexString(bufForReceiveData);
-                                }
                             }
                             else if (sp.BytesToRead >= 16)
                             {
@@ -249,11 +244,6 @@ namespace CPS_NoneDisplay.Data
                                     single_comport = false;
                                     state = STATE.STATE_HANDSHAKE3;
                                 }
-                                else
-                                {
-                                    string test = ToHexString(bufForReceiveData);
-                                }
-
                             }
                             //接收到的数据长度不够，不做处理
                             break;
@@ -280,7 +270,7 @@ namespace CPS_NoneDisplay.Data
                                 {
                                     for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMTT390); i++)
                                     {
-                                        if (((byte)bufForMYT390[(i - (handshake_cmd_len + 3))]) == ((byte)bufForReceiveData[i]))
+                                        if (bufForMYT390[i - (handshake_cmd_len + 3)] == bufForReceiveData[i])
                                         {
                                             tmpForModel = 0;
                                         }
@@ -298,7 +288,7 @@ namespace CPS_NoneDisplay.Data
                                 {
                                     for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMTT390S); i++)
                                     {
-                                        if (((byte)bufForMYT390S[(i - (handshake_cmd_len + 3))]) == ((byte)bufForReceiveData[i]))
+                                        if (bufForMYT390S[i - (handshake_cmd_len + 3)] == bufForReceiveData[i])
                                         {
                                             tmpForModel = 1;
                                         }
@@ -313,7 +303,7 @@ namespace CPS_NoneDisplay.Data
                                 {
                                     for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 - 1 + lenMTT390SP); i++)
                                     {
-                                        if (((byte)bufForMYT390[(i - (handshake_cmd_len + 3))]) == ((byte)bufForReceiveData[i]))
+                                        if (bufForMYT390[i - (handshake_cmd_len + 3)] == bufForReceiveData[i])
                                         {
                                             tmpForModel = 2;
                                         }
@@ -342,7 +332,7 @@ namespace CPS_NoneDisplay.Data
                                 {
                                     for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMTT390); i++)
                                     {
-                                        if (((byte)bufForMYT390[(i - (handshake_cmd_len + 3))]) != ((byte)bufForReceiveData[i]))
+                                        if (bufForMYT390[i - (handshake_cmd_len + 3)] != bufForReceiveData[i])
                                         {
                                             flagTransmitting = false;
                                             return RESULT_STATE.ILLEAGE_MODEL;
@@ -353,7 +343,7 @@ namespace CPS_NoneDisplay.Data
                                 {
                                     for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMTT390S); i++)
                                     {
-                                        if (((byte)bufForMYT390S[(i - (handshake_cmd_len + 3))]) != ((byte)bufForReceiveData[i]))
+                                        if (bufForMYT390S[i - (handshake_cmd_len + 3)] != bufForReceiveData[i])
                                         {
                                             flagTransmitting = false;
                                             return RESULT_STATE.ILLEAGE_MODEL;
@@ -364,7 +354,7 @@ namespace CPS_NoneDisplay.Data
                                 {
                                     for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 - 1 + lenMTT390SP); i++)
                                     {
-                                        if (((byte)bufForMYT390[(i - (handshake_cmd_len + 3))]) != ((byte)bufForReceiveData[i]))
+                                        if (bufForMYT390[i - (handshake_cmd_len + 3)] != bufForReceiveData[i])
                                         {
                                             flagTransmitting = false;
                                             return RESULT_STATE.ILLEAGE_MODEL;
@@ -378,10 +368,7 @@ namespace CPS_NoneDisplay.Data
                         case STATE.STATE_HANDSHAKE4:
 
                             //获取软件版本号
-                            encoder = new System.Text.ASCIIEncoding();
-
                             byte[] buffer = new byte[6];
-                            bool notOk = false;
                             for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 9); i++)
                             {
                                 buffer[i - (handshake_cmd_len + 3)] = bufForReceiveData[i + 8];
@@ -498,8 +485,6 @@ namespace CPS_NoneDisplay.Data
         {
             byte[] buf11 = new byte[8];
             byte[] buf12 = new byte[8];
-            byte[] buf13 = new byte[8];
-            byte[] buf14 = new byte[8];
             while (flagTransmitting)
             lock (syncObj)
             {
@@ -889,8 +874,8 @@ namespace CPS_NoneDisplay.Data
             {
                 if ((strDat == "OFF") || (strDat == "Off") || (strDat == "关"))
                 {
-                    ret[0] = (byte)0xFF;
-                    ret[1] = (byte)0xFF;
+                    ret[0] = 0xFF;
+                    ret[1] = 0xFF;
                 }
                 else
                 {
@@ -933,7 +918,6 @@ namespace CPS_NoneDisplay.Data
 
         private void loadSystemData3(byte[] buffer, DataSystemInfo data)
         {
-            int temp = 0;
             buffer[7] = (byte)(data.Scanmode);
             buffer[8] = (byte)(data.PriorCh);
             buffer[9] = 0x00;
@@ -1009,11 +993,11 @@ namespace CPS_NoneDisplay.Data
                 }
                 else if (tmp[i] == 0x2A)
                 {
-                    buffer[i + 1] = (byte)(0x0E);
+                    buffer[i + 1] = 0x0E;
                 }
                 else if (tmp[i] == 0x23)
                 {
-                    buffer[i + 1] = (byte)(0x0F);
+                    buffer[i + 1] = 0x0F;
                 }
             }
             return buffer;
