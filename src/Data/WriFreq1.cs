@@ -253,22 +253,22 @@ namespace CPS_NoneDisplay.Data
                             int errorTime = 3;
                             System.Text.ASCIIEncoding encoder = new System.Text.ASCIIEncoding();
                             string MYT390 = "MYT-390";
-                            string MYT390S = "MYT-369";
-                            string MYT390SP = "MYT-390S";
+                            string MYT369 = "MYT-369";
+                            string MYT390S = "MYT-390S";
                             int tmpForModel = bufForData.Model;
                             byte[] bufForMYT390 = Encoding.ASCII.GetBytes(MYT390);
+                            byte[] bufForMYT369 = Encoding.ASCII.GetBytes(MYT369);
                             byte[] bufForMYT390S = Encoding.ASCII.GetBytes(MYT390S);
-                            byte[] bufForMYT390SP = Encoding.ASCII.GetBytes(MYT390SP);
-                            int lenMTT390 = bufForMYT390.Length;
-                            int lenMTT390S = bufForMYT390S.Length;
-                            int lenMTT390SP = bufForMYT390SP.Length;
+                            int lenMYT390 = bufForMYT390.Length;
+                            int lenMYT369 = bufForMYT369.Length;
+                            int lenMYT390S = bufForMYT390S.Length;
 
                             if (opDir == WRIFREQ_DIR.DIR_READ)
                             {
                                 //收到MYT-390
                                 if (errorCnt == 0)
                                 {
-                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMTT390); i++)
+                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMYT390); i++)
                                     {
                                         if (bufForMYT390[i - (handshake_cmd_len + 3)] == bufForReceiveData[i])
                                         {
@@ -283,12 +283,12 @@ namespace CPS_NoneDisplay.Data
                                     }
 
                                 }
-                                //收到MYT-390S
+                                //收到MYT-369
                                 if (errorCnt == 1)
                                 {
-                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMTT390S); i++)
+                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMYT369); i++)
                                     {
-                                        if (bufForMYT390S[i - (handshake_cmd_len + 3)] == bufForReceiveData[i])
+                                        if (bufForMYT369[i - (handshake_cmd_len + 3)] == bufForReceiveData[i])
                                         {
                                             tmpForModel = 1;
                                         }
@@ -301,7 +301,7 @@ namespace CPS_NoneDisplay.Data
                                 }
                                 if (errorCnt == 2)
                                 {
-                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 - 1 + lenMTT390SP); i++)
+                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 - 1 + lenMYT390S); i++)
                                     {
                                         if (bufForMYT390[i - (handshake_cmd_len + 3)] == bufForReceiveData[i])
                                         {
@@ -330,7 +330,7 @@ namespace CPS_NoneDisplay.Data
                             {
                                 if (tmpForModel == 0)
                                 {
-                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMTT390); i++)
+                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMYT390); i++)
                                     {
                                         if (bufForMYT390[i - (handshake_cmd_len + 3)] != bufForReceiveData[i])
                                         {
@@ -341,9 +341,9 @@ namespace CPS_NoneDisplay.Data
                                 }
                                 else if (tmpForModel == 1)
                                 {
-                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMTT390S); i++)
+                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 + lenMYT369); i++)
                                     {
-                                        if (bufForMYT390S[i - (handshake_cmd_len + 3)] != bufForReceiveData[i])
+                                        if (bufForMYT369[i - (handshake_cmd_len + 3)] != bufForReceiveData[i])
                                         {
                                             flagTransmitting = false;
                                             return RESULT_STATE.ILLEAGE_MODEL;
@@ -352,7 +352,7 @@ namespace CPS_NoneDisplay.Data
                                 }
                                 else if (tmpForModel == 2)
                                 {
-                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 - 1 + lenMTT390SP); i++)
+                                    for (int i = (handshake_cmd_len + 3); i < (handshake_cmd_len + 3 - 1 + lenMYT390S); i++)
                                     {
                                         if (bufForMYT390[i - (handshake_cmd_len + 3)] != bufForReceiveData[i])
                                         {
