@@ -245,9 +245,7 @@ namespace CPS_NoneDisplay
         //读取软件配置文件
         private bool getSettingFile()
         {
-            int a;
             string strFile = "";
-            string strContent = "";
             string arg = "";
             StringBuilder sb = new StringBuilder();
 
@@ -736,10 +734,8 @@ namespace CPS_NoneDisplay
             }
 
             //toolstrip
-            ToolStripItem tsItem;
-            foreach (ToolStripItem item in toolStrip.Items)
+            foreach (ToolStripItem tsItem in toolStrip.Items)
             {
-                tsItem = item;
                 if (tsItem.GetType().ToString() == "System.Windows.Forms.ToolStripButton")
                 {
                     resources.ApplyResources(tsItem, tsItem.Name);
