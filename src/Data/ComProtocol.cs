@@ -29,7 +29,7 @@ namespace CPS_NoneDisplay.Data
             for (int i = 0; i < length;i++ )
             {
               sendData[i + 4] = dataPayload[i];
-              check += (byte)dataPayload[i];
+              check += dataPayload[i];
             }
             sendData[(sendData[1] - 2)] = check;
             sendData[(sendData[1] - 1)] = 0xBB;
